@@ -1,0 +1,24 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+using GoogleMobileAds.Common.Internal;
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Callbacks a platform ad client raises for an ad's lifecycle events.
+    /// </summary>
+    internal interface IAdListener
+    {
+        void FireAdLoaded();
+
+        void FireAdFailedToLoad(string message);
+
+        void FireAdOpened();
+
+        void FireAdClosing();
+
+        void FireAdClosed();
+
+        void FireAdLeftApplication();
+    }
+}

@@ -19,6 +19,7 @@ public class AndroidBackButton : MonoBehaviour {
         // Each test checks the scene name, so one press matches at most one branch.
         if (Application.loadedLevelName == "Game" && Input.GetKeyDown(KeyCode.Escape))
         {
+            GameManager.SaveScore(gameLogic.totalScore);
             Application.LoadLevel("Results");
         }
         if (Application.loadedLevelName == "Results" && Input.GetKeyDown(KeyCode.Escape))

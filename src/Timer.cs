@@ -7,6 +7,11 @@ public class Timer : MonoBehaviour {
 	public Text timerText;
 	public GameUIScripts gameUIScripts;
 
+	// "Timer" is 1 for Time Attack; free play leaves the countdown disabled.
+	void Awake () {
+		enabled = PlayerPrefs.GetInt("Timer") == 1;
+	}
+
 	// Use this for initialization
 	void Start () {
 		// Round length in seconds; Update counts it down and loads Results once it reaches zero.

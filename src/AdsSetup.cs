@@ -45,16 +45,17 @@ public class AdsSetup : MonoBehaviour {
 
 
 	/// <summary>
-	/// Runs after each scene load. A new interstitial load is requested every time. It is shown
-	/// only on Results and only if already loaded; on any other scene it is destroyed. The banner
+	/// Runs after each scene load. The interstitial is shown only on Results and only if already
+	/// loaded; on any other scene it is destroyed and a new one is created and loaded. The banner
 	/// is hidden by destroying it on Splash and shown elsewhere.
 	/// </summary>
 	void OnLevelWasLoaded(){
 		levelName = Application.loadedLevelName;
-		interstitialResults.LoadAd(request);
 
 		if(levelName != "Results"){
 			interstitialResults.Destroy();
+			interstitialResults = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
+			interstitialResults.LoadAd(request);
 		}else{
 			if(interstitialResults.IsLoaded()){
 				interstitialResults.Show();

@@ -100,7 +100,7 @@ public class gameLogic : MonoBehaviour {
 
         EventSystem.current.SetSelectedGameObject(myInput.rectTransform.parent.gameObject);
         error_panel.gameObject.SetActive(false);
-        string word = myInput.text;
+        string word = myInput.text.Trim();
         // The first word of a game is unconstrained, because currentLetter stays empty until a
         // word has been accepted.
         if (currentLetter != string.Empty && !word.ToLowerInvariant().StartsWith(currentLetter.ToLowerInvariant())) {
@@ -125,8 +125,8 @@ public class gameLogic : MonoBehaviour {
         }
 
         SwitchPlaces();
-        // The raw input is stored, while wordUsed compares trimmed and case-insensitive, so "Cat"
-        // later blocks "cat ".
+        // The trimmed input is stored, and wordUsed compares case-insensitively, so "Cat" later
+        // blocks "cat ".
         used.Add(word);
         print("*********found************** " + word);
         updateLastletter(word);
@@ -154,9 +154,14 @@ public class gameLogic : MonoBehaviour {
         while (!found) {
 
             // Candidates are matched case-sensitively on the raw line, while the used list ignores
-            // case and surrounding whitespace. If no candidate is left, searched is empty and
-            // indexing it throws.
+            // case and surrounding whitespace. If no candidate is left, the computer has no answer:
+            // its field is cleared and the focus goes back to the player.
             string[] searched = Array.FindAll(words, element => element.StartsWith(currentLetter.Trim()) && !used.Exists(el => el.Equals(element.Trim(), StringComparison.InvariantCultureIgnoreCase)));
+            if (searched.Length == 0) {
+                AIWord.text = string.Empty;
+                EventSystem.current.SetSelectedGameObject(userInput);
+                return;
+            }
             string currWord = searched[UnityEngine.Random.Range(0, searched.Length)];
             print(currWord);
 

@@ -109,6 +109,8 @@ public class GameTests
         Assert.DoesNotContain("interstitial shown", output.ToString());
         Program.Command("back");
         Assert.Contains("interstitial shown", output.ToString());
+        Play("click btn_Start", "back");
+        Assert.Equal(3, output.ToString().Split("interstitial shown").Length);
     }
 
     [Fact]
@@ -125,6 +127,32 @@ public class GameTests
         Assert.StartsWith("z", answer);
         Assert.NotEqual("jazz", answer);
         Assert.Equal("Use this first: " + answer.Last(), Shown(screen, "lastLetter"));
+
+        // Each word leaves the computer the letter with the fewest unused words, until it has none
+        // left; a game where the player runs out first is started again.
+        for (int game = 0; game < 5; game++)
+        {
+            List<string> played = new List<string>();
+            string letter = "";
+            screen = Play("click btn_Start");
+            string[] mine;
+            while ((mine = list.Where(w => w.StartsWith(letter) && !played.Contains(w)).ToArray()).Length > 0)
+            {
+                string word = mine.OrderBy(w => list.Count(v => v[0] == w.Last() && v != w && !played.Contains(v))).First();
+                played.Add(word);
+                screen = Program.Command("type " + word);
+                answer = Shown(screen, "AIPlaceholder");
+                if (answer == null)
+                {
+                    Assert.Equal("Use this first: " + word.Last(), Shown(screen, "lastLetter"));
+                    Assert.Equal("userInput", Shown(screen, "selected"));
+                    return;
+                }
+                played.Add(answer);
+                letter = answer.Last().ToString();
+            }
+        }
+        Assert.Fail("the computer always had a word");
     }
 
     [Fact]

@@ -59,7 +59,7 @@ namespace GoogleMobileAds.Common.Internal
     internal class DummyClient : IGoogleMobileAdsBannerClient, IGoogleMobileAdsInterstitialClient
     {
         AdPosition position;
-        bool loaded;
+        bool loaded, destroyed;
 
         public void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position) { this.position = position; }
 
@@ -73,10 +73,11 @@ namespace GoogleMobileAds.Common.Internal
 
         public void CreateInterstitialAd(string adUnitId) { }
 
+        // A destroyed interstitial loads nothing more.
         void IGoogleMobileAdsInterstitialClient.LoadAd(AdRequest request)
         {
-            loaded = true;
-            Console.WriteLine("interstitial loaded");
+            loaded = !destroyed;
+            Console.WriteLine(destroyed ? "interstitial destroyed, not loaded" : "interstitial loaded");
         }
 
         public bool IsLoaded() { return loaded; }
@@ -90,6 +91,7 @@ namespace GoogleMobileAds.Common.Internal
         public void DestroyInterstitial()
         {
             loaded = false;
+            destroyed = true;
             Console.WriteLine("interstitial destroyed");
         }
     }

@@ -16,8 +16,7 @@ public class GameUIScripts : MonoBehaviour {
     public void DeleteScores()
     {
         
-        // Must match GameManager.scoreCommonName or the stored best score survives.
-        PlayerPrefs.DeleteKey("HighScore");
+        PlayerPrefs.DeleteKey(GameManager.scoreCommonName);
 
         optionsScreen.highScore.text = "0";
         

@@ -11,9 +11,9 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public static void SaveScore (int newScore)
 	{
-        int i = PlayerPrefs.GetInt(scoreCommonName, 0);
+        int highScore = PlayerPrefs.GetInt(scoreCommonName, 0);
 		
-        if (i < newScore)
+        if (highScore < newScore)
 		{
             PlayerPrefs.SetInt(scoreCommonName, newScore);
 		}
@@ -22,8 +22,6 @@ public class GameManager : MonoBehaviour {
 
 	public static int GetHighScore ()
 	{
-        int i = PlayerPrefs.GetInt(scoreCommonName, 0);
-        
-        return (i);
+        return PlayerPrefs.GetInt(scoreCommonName, 0);
 	}
 }

@@ -31,9 +31,9 @@ public class GameUIScripts : MonoBehaviour {
     public void dimOtherButtons(Button callingBut)
     {
         Button[] allButtons = GetComponentsInChildren<Button>();
-        Slider allSliders = GetComponentInChildren<Slider>();
+        Slider slider = GetComponentInChildren<Slider>();
 
-        allSliders.interactable = false;
+        slider.interactable = false;
 
         foreach (Button b in allButtons)
         {
@@ -49,7 +49,7 @@ public class GameUIScripts : MonoBehaviour {
             }
             else if (b.name == "btn_TimeAttack")
             {
-                allSliders.interactable = true;
+                slider.interactable = true;
             }
         }
         

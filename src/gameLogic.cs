@@ -180,19 +180,13 @@ public class gameLogic : MonoBehaviour {
     }
 
     public bool wordExists(string myWord) {
-        string result = "nopez";
-        bool exists = false;
-        result = Array.Find(words, element => element.Equals(myWord.Trim(), StringComparison.InvariantCultureIgnoreCase));
+        string result = Array.Find(words, element => element.Equals(myWord.Trim(), StringComparison.InvariantCultureIgnoreCase));
 
         print("Search result: " + result);
 
         // Array.Find returns null when nothing matches, so an empty list line is also treated as
         // not found.
-        if (result != null && result != string.Empty) {
-            exists = true;
-        }
-
-        return exists;
+        return result != null && result != string.Empty;
 
     }
 

@@ -120,7 +120,7 @@ public class gameLogic : MonoBehaviour {
         if (!wordExists(word)) {
             error_panel.gameObject.SetActive(true);
             error_panel.GetComponentInChildren<Text>().text = "This word does not exist!";
-            print("word don't exist nigga " + word);
+            print("word doesn't exist " + word);
             return;
         }
 
